@@ -1,0 +1,17 @@
+namespace TextureReportViewer
+{
+    class TexturePath
+    {
+        string path;
+
+        public TexturePath(string path)
+        {
+            this.path = path;
+        }
+
+        public override string ToString()
+        {
+            return path;
+        }
+    }
+}
