@@ -22,6 +22,7 @@ namespace TextureReportViewer
             set
             {
                 selectedTextureName = value;
+                SelectedName_Paths = value == null ? null : value.files;
                 OnPropertyChanged("SelectedTextureName");
             }
         }

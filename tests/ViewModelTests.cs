@@ -40,5 +40,16 @@ namespace TextureReportViewer.Tests
             Assert.Equal(3, model.FileNamesFiltered.Count);
             Assert.Equal(Enumerable.Repeat("FileNamesFiltered", 4), raised);
         }
+
+        [Fact]
+        public void SelectingANameShowsItsFiles()
+        {
+            var model = new ViewModel();
+
+            model.SelectedTextureName = model.FileNames[0];
+            Assert.Same(model.FileNames[0].files, model.SelectedName_Paths);
+            model.SelectedTextureName = null;
+            Assert.Null(model.SelectedName_Paths);
+        }
     }
 }
