@@ -138,8 +138,8 @@ namespace TextureReportViewer
 
             // Look through the new Scene Texture Report and Search for the Texture Names
             {
-                var otherFile = new XmlDocument();
-                otherFile.Load(AppDomain.CurrentDomain.BaseDirectory + "SceneXmlTextureReport.xml");
+                var sceneReportDoc = new XmlDocument();
+                sceneReportDoc.Load(AppDomain.CurrentDomain.BaseDirectory + "SceneXmlTextureReport.xml");
                 // Runs after the sort, so the flags are set on the sorted list that FileNames now
                 // holds.
                 foreach (var texNode in FileNames)
@@ -149,8 +149,8 @@ namespace TextureReportViewer
                     // case-sensitive comparison, so its value attributes must already be lower
                     // case to count. The Name nodes are re-selected for every texture, so the cost
                     // grows with textures times report entries.
-                    var n1 = otherFile.DocumentElement.SelectNodes("Name").OfType<XmlElement>().FirstOrDefault(e => e.GetAttribute("value") == lowerName);
-                    if (n1 != null)
+                    var reportNode = sceneReportDoc.DocumentElement.SelectNodes("Name").OfType<XmlElement>().FirstOrDefault(e => e.GetAttribute("value") == lowerName);
+                    if (reportNode != null)
                     {
                         texNode.isInGame = true;
                     }
