@@ -72,7 +72,7 @@ namespace TextureReportViewer
                 {
                     // A null filter means no name filter; an empty filter also keeps every entry.
                     if (this.Filter == null)
-                        return this.FileNames.Select(tName => tName).ToList();
+                        return this.FileNames.ToList();
                     return this.FileNames.Where(tName => (tName.name.Contains(this.Filter))).ToList();
                 }
             }
